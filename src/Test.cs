@@ -373,14 +373,13 @@ namespace Test_905
             {
                 CommuniMsg.GenerateCMD(CommunicationClass.CMDType.CMD_MeasureDis);
                 SendData(CommuniMsg.SendList.ToArray());
-                // Only distance commands count here; a single angle measurement is sent without
-                // raising measureCount.
                 CommuniMsg.measureCount++;
             }
             else if (radioBtnAcc.Checked)
             {
                 CommuniMsg.GenerateCMD(CommunicationClass.CMDType.CMD_MeasureAcc);
                 SendData(CommuniMsg.SendList.ToArray());
+                CommuniMsg.measureCount++;
             }
             else
             {
@@ -396,6 +395,7 @@ namespace Test_905
         {
             if (!isContinul)
             {
+                MesTime = Convert.ToInt32(tBoxMesTime.Text.Trim());
                 if (radioBtnDis.Checked)
                 {
                     // In distance mode continuous measuring is started and stopped by the device
@@ -440,9 +440,9 @@ namespace Test_905
             if(isContinul && radioBtnAcc.Checked)
             {
                 Time10msCount++;
-                // The timer interval is 10 ms, so 33 ticks make an angle command roughly every 330
-                // ms; the tBoxMesTime value and MesTime are not used for this period.
-                if (Time10msCount >= 33)
+                // The timer interval is 10 ms, so MesTime / 10 ticks make an angle command every
+                // MesTime ms, as set in tBoxMesTime when continuous measuring started.
+                if (Time10msCount >= MesTime / 10)
                 {
                     Time10msCount = 0;
 

@@ -10,16 +10,16 @@ using Xunit;
 
 public class FormTests
 {
-    static T Find<T>(Form form, string name) where T : Control
+    internal static T Find<T>(Form form, string name) where T : Control
     {
         return (T)form.Controls.Find(name, true).Single();
     }
 
     //在限定时间内处理窗口消息，直到条件满足
-    static bool PumpUntil(Func<bool> done)
+    internal static bool PumpUntil(Func<bool> done, int milliseconds = 10000)
     {
         Stopwatch watch = Stopwatch.StartNew();
-        while (!done() && watch.Elapsed < TimeSpan.FromSeconds(10))
+        while (!done() && watch.ElapsedMilliseconds < milliseconds)
         {
             Application.DoEvents();
             Thread.Sleep(10);
@@ -27,7 +27,7 @@ public class FormTests
         return done();
     }
 
-    static Test Open()
+    internal static Test Open()
     {
         Test form = new Test();
         form.Show();
