@@ -43,7 +43,7 @@ public class RangefinderTests : IDisposable
 
     static int Count(Form form, string text)
     {
-        return Regex.Matches(Find<TextBox>(form, "tBoxMessage").Text, text).Count;
+        return Regex.Matches(Find<TextBox>(form, "tBoxMessage").Text, Regex.Escape(text)).Count;
     }
 
     //停止后等回复走完，再确认计数不再增加
