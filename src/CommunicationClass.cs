@@ -225,8 +225,9 @@ namespace Test_905
             {
                 //激光标准指令
                 case MesDis:
-                // Both commands share one reply format, so they are decoded together.
+                // The three distance commands share one reply format, so they are decoded together.
                 case MesDCS:
+                case MesDCP:
                     //是否成功
                     if (DataArray[3] != 0x01)
                     {
@@ -263,7 +264,7 @@ namespace Test_905
                     short p = (short)((DataArray[5] << 8) | DataArray[6]);
                     double pitch = p / 10.0;
                     AccDataType x = new AccDataType();
-                    x.AccRoll = pitch.ToString("f2");
+                    x.AccPitch = pitch.ToString("f2");
                     // The timestamp is taken when the reply is decoded, not when the device
                     // measured.
                     x.NowTime = DateTime.Now.ToString();

@@ -188,9 +188,11 @@ namespace Test_905
                 timerTaskTick.Start();
 
                 //出现异常之后，自动将串口进行重置
+                sp.Close();
                 sp = new SerialPort();
                 cBoxSpID.Items.Clear();
                 ResetForm();
+                timerTaskTick.Stop();
                 CommuniMsg.ClearTanslate();
 
                 return false;
@@ -214,10 +216,10 @@ namespace Test_905
                 return false;
             }
 
-            // The chosen path is lower-cased before the extension check, so an existing ".TXT"
-            // name is not given a second extension.
-            strTime = sfd.FileName.ToLower();//取得文件路径SaveFileName
-            if (!strTime.Contains(".txt"))
+            // The extension check ignores case, so an existing ".TXT" name is not given a second
+            // extension.
+            strTime = sfd.FileName;//取得文件路径SaveFileName
+            if (!strTime.ToLower().Contains(".txt"))
                 strTime += ".txt";
             try
             {
@@ -286,16 +288,20 @@ namespace Test_905
             }
             catch (System.Exception)
             {
-                //出现异常之后，自动将串口进行重置
-                timerTaskTick.Stop();
-                MessageBox.Show("串口异常，请检查", "错误提示");
-                timerTaskTick.Start();
+                //出现异常之后，回到界面线程将串口进行重置
+                BeginInvoke(new MethodInvoker(delegate
+                {
+                    timerTaskTick.Stop();
+                    MessageBox.Show("串口异常，请检查", "错误提示");
+                    timerTaskTick.Start();
 
-                sp.Close();
-                sp = new SerialPort();
-                cBoxSpID.Items.Clear();
-                ResetForm();
-                CommuniMsg.ClearTanslate();
+                    sp.Close();
+                    sp = new SerialPort();
+                    cBoxSpID.Items.Clear();
+                    ResetForm();
+                    timerTaskTick.Stop();
+                    CommuniMsg.ClearTanslate();
+                }));
             }
         }
         private void Form1_Load(object sender, EventArgs e)
@@ -318,9 +324,10 @@ namespace Test_905
                 //确保串口配置
                 try
                 {
-                    // SerialConnect only shows a message box on bad settings, so Open still runs
-                    // and its exception lands in the catch below.
+                    // SerialConnect only shows a message box on bad settings; the port is then left
+                    // closed.
                     SerialConnect();
+                    if (!CheckPortSetting()) return;
                     sp.Open();
 
                     isOpen = true;
@@ -395,7 +402,8 @@ namespace Test_905
         {
             if (!isContinul)
             {
-                MesTime = Convert.ToInt32(tBoxMesTime.Text.Trim());
+                //不是数字时沿用上次的测量间隔
+                if (int.TryParse(tBoxMesTime.Text.Trim(), out int mesTime)) MesTime = mesTime;
                 if (radioBtnDis.Checked)
                 {
                     // In distance mode continuous measuring is started and stopped by the device
@@ -473,7 +481,7 @@ namespace Test_905
             if(CommuniMsg.AccQueue.Count !=0)
             {
                 AccDataType acc = CommuniMsg.AccQueue.Dequeue();
-                ShowMsgQueue.Enqueue(acc.NowTime + "角度为：" + acc.AccRoll + "\r\n");
+                ShowMsgQueue.Enqueue(acc.NowTime + "角度为：" + acc.AccPitch + "\r\n");
             }
 
             //显示信息

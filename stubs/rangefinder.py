@@ -13,7 +13,7 @@ wrong header or checksum is ignored. Reply: 55 AA CMD B3 B4 B5 B6 SUM, SUM over 
   0x88  one distance: B3 = 01, B5 B6 the distance in 0.1 m, big-endian. A distance of 0 means no
         echo: B3 = 00 and B6 = NO_ECHO.
   0x89  continuous measuring: a 0x89 distance reply every period (300 ms by default) until 0x8E.
-  0x8E  stops continuous measuring.
+  0x8E  horizontal measuring: stops continuous measuring and answers one distance, as 0x88 does.
   0x8A  one angle: B3 = 01, B5 B6 the angle in 0.1 degree, signed 16-bit, big-endian.
 """
 import itertools
@@ -76,6 +76,7 @@ def main(args):
                     next_send = time.monotonic() + period
                 elif cmd == MES_DCP:
                     next_send = None
+                    os.write(master, distance_reply(MES_DCP, next(distances)))
                 elif cmd == MES_ACC:
                     os.write(master, reply(MES_ACC, 0x01, round(next(angles) * 10) & 0xFFFF))
             if next_send is not None and time.monotonic() >= next_send:

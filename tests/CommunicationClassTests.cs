@@ -35,12 +35,15 @@ public class CommunicationClassTests
         Assert.True(c.RDataDispose(Reply(0x89, 0x00, 0x00, 0x1F)));
         Assert.Equal("Err:0x1F", c.ErrQueue.Dequeue());
 
-        Assert.True(c.RDataDispose(Reply(0x8A, 0x01, 0xFF, 0x9C)));
-        Assert.Equal("-10.00", c.AccQueue.Dequeue().AccRoll);
+        Assert.True(c.RDataDispose(Reply(0x8E, 0x01, 0x00, 0x2D)));
+        Assert.Equal("4.5", c.DistanceQueue.Dequeue());
 
-        Assert.Equal(2, c.answerCount);
+        Assert.True(c.RDataDispose(Reply(0x8A, 0x01, 0xFF, 0x9C)));
+        Assert.Equal("-10.00", c.AccQueue.Dequeue().AccPitch);
+
+        Assert.Equal(3, c.answerCount);
         Assert.Equal(1, c.errCount);
-        Assert.Equal(new[] { 123.4, 0.0 }, c.disViewCache);
+        Assert.Equal(new[] { 123.4, 0.0, 4.5 }, c.disViewCache);
     }
 
     [Fact]

@@ -140,8 +140,11 @@ public class RangefinderTests : IDisposable
             TextBox interval = Find<TextBox>(form, "tBoxMesTime");
             Find<RadioButton>(form, "radioBtnAcc").Checked = true;
 
-            //间隔很长时，启动后还不发角度命令
+            //间隔很长时，启动后还不发角度命令；不是数字时沿用上次的间隔
             interval.Text = "100000";
+            continuous.PerformClick();
+            continuous.PerformClick();
+            interval.Text = "";
             continuous.PerformClick();
             PumpUntil(() => false, 700);
             Assert.Equal(0, Test.CommuniMsg.measureCount);
