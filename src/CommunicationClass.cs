@@ -263,12 +263,12 @@ namespace Test_905
                     // becomes -10.0.
                     short p = (short)((DataArray[5] << 8) | DataArray[6]);
                     double pitch = p / 10.0;
-                    AccDataType x = new AccDataType();
-                    x.AccPitch = pitch.ToString("f2");
+                    AccDataType acc = new AccDataType();
+                    acc.AccPitch = pitch.ToString("f2");
                     // The timestamp is taken when the reply is decoded, not when the device
                     // measured.
-                    x.NowTime = DateTime.Now.ToString();
-                    AccQueue.Enqueue(x);
+                    acc.NowTime = DateTime.Now.ToString();
+                    AccQueue.Enqueue(acc);
                     break;
                 default:
                     break;
