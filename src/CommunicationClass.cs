@@ -233,9 +233,7 @@ namespace Test_905
                     {
                         // On failure, byte 6 holds the device error code, queued as hex text such
                         // as "Err:0x1F".
-                        int value = DataArray[6];
-                        string ss = "Err:0x" + value.ToString("X2");
-                        ErrQueue.Enqueue(ss);
+                        ErrQueue.Enqueue("Err:0x" + DataArray[6].ToString("X2"));
                         //加入视图集合
                         RemoveViewList();
                         // A 0.0 placeholder keeps the chart aligned with the number of replies,
